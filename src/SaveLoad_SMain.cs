@@ -36,11 +36,15 @@ public class SaveLoad_SMain : MonoBehaviour {
 		if (File.Exists (Application.persistentDataPath + "/Save.dat")) {
 			FileStream file = File.Open (Application.persistentDataPath + "/Save.dat", FileMode.Open);
 			BinaryReader reader = new BinaryReader (file);
-			// Only a file exactly 4 bytes long is read. Any other length leaves act unchanged.
+			// A file 4 bytes long is the int that Save writes; any other is the PlayerData that the
+			// stages serialize with BinaryFormatter.
 			if (file.Length == sizeof (int)) {
 				PlayerData data = new PlayerData ();
 				data.ClearData = reader.ReadInt32 ();
 				Cancel_ActScnButton_SMain.act = data.ClearData;//From the file save.dat the data will be revealed to the  script Cancel_ActScnBtn.cs...
+			} else {
+				PlayerData data = (PlayerData)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter ().Deserialize (file);
+				Cancel_ActScnButton_SMain.act = data.ClearData;
 			}
 			reader.Close ();
 			Debug.Log ("Loaded");
