@@ -21,6 +21,34 @@ public abstract class GameTest
         return g;
     }
 
+    /// <summary>A light (tag Light) with its bulb (tag LightBulb) under it, its animator and its R, G and B lights.</summary>
+    protected static Light_OnOff Light(string name, bool lit = true)
+    {
+        var light = Obj(name, "Light");
+        var bulb = Obj(name + " Bulb", "LightBulb", light);
+        bulb.AddComponent<CircleCollider2D>();
+        bulb.AddComponent<Light_Activation>().Active = lit;
+        light.AddComponent<Animator>();
+        var l = light.AddComponent<Light_OnOff>();
+        l.Bulb = bulb;
+        l.Light_R = Obj(name + " R", parent: light);
+        l.Light_G = Obj(name + " G", parent: light);
+        l.Light_B = Obj(name + " B", parent: light);
+        return l;
+    }
+
+    /// <summary>Asks the light for its colours, as the R, G and B buttons do: one request a frame.</summary>
+    protected static void Press(Light_OnOff light, string colours)
+    {
+        foreach (char c in colours)
+        {
+            if (c == 'R') light.Button_R = true;
+            if (c == 'G') light.Button_G = true;
+            if (c == 'B') light.Button_B = true;
+            Host.Frame();
+        }
+    }
+
     protected static void Tap(GameObject g)
     {
         g.SendMessage("OnMouseDown");
