@@ -74,6 +74,9 @@ namespace UnityEngine
             {
                 components.Remove(transform);
                 t.Adopt(transform);
+                t.SetParentLocal(transform.parent);
+                transform.SetParentLocal(null);
+                foreach (var child in transform.children.ToList()) child.SetParentLocal(t);
                 transform = t;
             }
             components.Add(c);
