@@ -2,31 +2,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class J13_StageNineBoardsTests : GameTest
+public class J13_StageNineBoardsTests : BoardTest
 {
-    readonly GameObject aisle, board;
-
     public J13_StageNineBoardsTests()
     {
         UnityEngine.Random.InitState(2);
-        aisle = Obj("Aisle");
-        board = Obj("Board");
-        board.SetActive(false);
-    }
-
-    T[] Tiles<T>(int n) where T : Component, new() => Enumerable.Range(0, n).Select(i =>
-    {
-        var t = Obj("Tile " + i, parent: board);
-        return t.AddComponent<SpriteRenderer>() as T ?? t.AddComponent<T>();
-    }).ToArray();
-
-    dynamic Clearing<T>(string boardField) where T : MonoBehaviour, new()
-    {
-        dynamic p = Obj("Checker", parent: board).AddComponent<T>();
-        (p.aisle, p.answerLight, p.answerLightRed) = (aisle, Obj("Answer Light"), Obj("Answer Light Red"));
-        p.box = Obj("Gate").AddComponent<BoxCollider2D>();
-        typeof(T).GetField(boardField).SetValue(p, board);
-        return p;
     }
 
     void Open()
@@ -35,12 +15,6 @@ public class J13_StageNineBoardsTests : GameTest
         (safe.aisle, safe.puzzle) = (aisle, board);
         Tap(safe.gameObject);
         Host.Frame();
-    }
-
-    void Cleared(dynamic p)
-    {
-        Assert.False(board.activeSelf || p.answerLight.activeSelf || p.box.enabled);
-        Assert.True(aisle.activeSelf && p.answerLightRed.activeSelf);
     }
 
     /// <summary>Taps the answer tiles that read, in binary, the count of red puzzle tiles, plus extra.</summary>
