@@ -10,6 +10,7 @@ public abstract class GameTest
     protected GameTest()
     {
         Host.Reset();
+        Application.persistentDataPath = System.IO.Directory.CreateTempSubdirectory().FullName;
         Player_GameManager.Death = false;
         Cancel_ActScnButton_SMain.act = 0;
     }

@@ -5,11 +5,6 @@ using Xunit;
 
 public class J03_ProgressTests : GameTest
 {
-    public J03_ProgressTests()
-    {
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
-    }
-
     static int[] Unlocked(MainMenu menu) => Enumerable.Range(0, 8).Where(i => !menu.locks[i].enabled).ToArray();
 
     [Fact]

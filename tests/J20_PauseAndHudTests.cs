@@ -77,7 +77,6 @@ public class J20_PauseAndHudTests : GameTest
     [Fact]
     public void TheMenuButtonSavesAndGoesToTheMainMenuWithTimeRunning()
     {
-        Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
         var menu = pause.menu;
         var doing = menu.AddComponent<PlayingUI_Menu>();
         doing.rect = menu.AddComponent<RectTransform>();
