@@ -50,6 +50,15 @@ public abstract class GameTest
         }
     }
 
+    /// <summary>The scene loads, seconds from now and not before.</summary>
+    protected static void LoadsAfter(float seconds, string scene)
+    {
+        Host.Run(seconds - 0.1f);
+        Assert.Null(Application.loadedLevelName);
+        Host.Run(0.2f);
+        Assert.Equal(scene, Application.loadedLevelName);
+    }
+
     protected static void Tap(GameObject g)
     {
         g.SendMessage("OnMouseDown");

@@ -23,10 +23,7 @@ public class J02_MainMenuTests : GameTest
 
         Host.Tap(MainMenu.Centre);
         Assert.True(menu.panel.menu.go);
-        Host.Run(1.9f);
-        Assert.Null(Application.loadedLevelName);
-        Host.Run(0.2f);
-        Assert.Equal("#4.0", Application.loadedLevelName);
+        LoadsAfter(2f, "#4.0");
     }
 
     [Fact]

@@ -28,10 +28,7 @@ public class J08_DeathTests : GameTest
         Send(trigger, "OnTriggerEnter2D", hero);
         Host.Frame();
         Assert.True(anim.GetBool("Death"));
-        Host.Run(1.9f);
-        Assert.Null(Application.loadedLevelName);
-        Host.Run(0.1f);
-        Assert.Equal("#4.1", Application.loadedLevelName);
+        LoadsAfter(2f - Time.deltaTime, "#4.1");
         Assert.False(Player_GameManager.Death);
     }
 

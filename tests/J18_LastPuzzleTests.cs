@@ -32,10 +32,7 @@ public class J18_LastPuzzleTests : GameTest
         Assert.True(p.puzzle1 && p.box.puzzle);
         Host.Run(1f);
         Assert.InRange(p.box.GetComponent<SpriteRenderer>().color.r, 0.66f, 0.7f);
-        Host.Run(6.9f);
-        Assert.Null(Application.loadedLevelName);
-        Host.Run(0.2f);
-        Assert.Equal("#True", Application.loadedLevelName);
+        LoadsAfter(7f, "#True");
         Assert.False(Player_GameManager.Death);
     }
 

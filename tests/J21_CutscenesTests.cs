@@ -23,13 +23,7 @@ public class J21_CutscenesTests : GameTest
         return s;
     }
 
-    static void LoadsAt(float seconds, string scene)
-    {
-        Host.Run(seconds - 0.1f - Time.time);
-        Assert.Null(Application.loadedLevelName);
-        Host.Run(0.2f);
-        Assert.Equal(scene, Application.loadedLevelName);
-    }
+    static void LoadsAt(float seconds, string scene) => LoadsAfter(seconds - Time.time, scene);
 
     [Theory]
     [InlineData(typeof(Player_WakeUp_S1), 13f, "#1")]

@@ -162,7 +162,7 @@ namespace UnityEngine
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        internal Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
         internal void Adopt(Transform old)
@@ -212,7 +212,6 @@ namespace UnityEngine
             parentTransform = p;
             p?.children.Add(this);
         }
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
         /// <summary>Moves along the object's own turned axes.</summary>
