@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (not the engine): objects, components, transforms and behaviours.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
