@@ -42,7 +42,7 @@ namespace UnityEngine
         }
 
         public static T FindObjectOfType<T>() where T : Object =>
-            Host.Scene().SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            Host.Components<T>().FirstOrDefault();
     }
 
     public class GameObject : Object

@@ -92,7 +92,7 @@ namespace UnityEngine
         {
             Vector2 dir = direction.normalized;
             var best = new RaycastHit2D();
-            foreach (var c in Host.Scene().SelectMany(g => g.components).OfType<Collider2D>().Where(c => c.enabled))
+            foreach (var c in Host.Components<Collider2D>().Where(c => c.enabled))
             {
                 float? t = c.Cast(origin, dir, out var normal);
                 if (t == null || t > distance || (best.collider != null && t >= best.distance)) continue;
@@ -122,7 +122,7 @@ namespace UnityEngine
         {
             hitInfo = default;
             float best = maxDistance;
-            foreach (var box in Host.Scene().SelectMany(g => g.components).OfType<BoxCollider>().Where(b => b.enabled))
+            foreach (var box in Host.Components<BoxCollider>().Where(b => b.enabled))
             {
                 var o = box.transform.InverseTransformPoint(ray.origin) - box.center;
                 var d = box.transform.rotation.inverse * ray.direction;
