@@ -77,15 +77,15 @@ public class Puzzle_S9_3 : MonoBehaviour {
 		}
 
 		if (t == arrlen) {
+			doing = !clear;
 			clear = true;
-			doing = true;
 		} else {
 			clear = false;
 			doing = false;
 		}
 		
 		if(clear && doing) {
-			// Button_R is set on every physics step while solved and never reset here.
+			// R is pressed once, on the step the board becomes solved.
 			lit.Button_R = true;
 			doing = false;
 		}

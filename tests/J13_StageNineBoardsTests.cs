@@ -67,7 +67,7 @@ public class J13_StageNineBoardsTests : BoardTest
     }
 
     [Fact]
-    public void BoardTwoWantsRedWhereTheTilesDifferAndBoardThreePressesR()
+    public void BoardTwoWantsRedWhereTheTilesDifferAndBoardThreeTurnsItsLightRedOnce()
     {
         Puzzle_S9_2 p = Clearing<Puzzle_S9_2>("puzzle2");
         var tiles = Tiles<Puzzle_SetPhase_S9>(8);
@@ -84,7 +84,7 @@ public class J13_StageNineBoardsTests : BoardTest
         Object.Destroy(p.gameObject);
         Host.Frame();
         board.SetActive(true);
-        var light = Light("Light", false);
+        var light = Light("Light");
         var three = Obj("Board 3", parent: board).AddComponent<Puzzle_S9_3>();
         var codes = Obj("Codes", parent: board).AddComponent<Puzzle_SetPhase_S9_3>();
         codes.puzzle = Tiles<SpriteRenderer>(9).Select(t => t.gameObject).ToArray();
@@ -96,11 +96,14 @@ public class J13_StageNineBoardsTests : BoardTest
         {
             int want = new[] { 0, 3, 3, 2, 1, 0 }[codes.codes[i]];
             if ((want & 1) == 1) Tap(code[i].gameObject);
-            Assert.False(light.Button_R && i < 2);
+            Assert.False(light.Switch_R && i < 2);
             if ((want & 2) == 2) Tap(code[i + 3].gameObject);
         }
-        Host.Frame();
-        Assert.True(light.Button_R);
+        for (int f = 0; f < 6; f++)
+        {
+            Host.Frame();
+            Assert.True(light.Switch_R && light.Light_R.activeSelf);
+        }
     }
 
     [Fact]
