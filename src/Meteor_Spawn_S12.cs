@@ -17,8 +17,8 @@ public class Meteor_Spawn_S12 : MonoBehaviour {
 	}
 	
 	void Spawning1 () {
-		// Slot ranges are 0–2, 3–5, 6–10, 12–14, 15–17 and 18–21, so spawnpos needs at least 22
-		// entries; slot 11 is never picked.
+		// Slot ranges are 0–2, 3–5, 6–11, 12–14, 15–17 and 18–21, so spawnpos needs at least 22
+		// entries.
 		int sPos = Random.Range (0, 3);
 		Instantiate (asteroid, spawnpos [sPos].position, Quaternion.identity);
 	}
@@ -29,7 +29,7 @@ public class Meteor_Spawn_S12 : MonoBehaviour {
 	}
 
 	void Spawning3 () {
-		int sPos = Random.Range (6, 11);
+		int sPos = Random.Range (6, 12);
 		Instantiate (asteroid, spawnpos [sPos].position, Quaternion.identity);
 	}
 

@@ -41,7 +41,8 @@ public class J16_MeteorShowerTests : GameTest
         Host.Run(5f);
         var meteors = GameObject.FindGameObjectsWithTag("Meteor").Select(m => m.GetComponent<Meteor_Move_S12>()).ToArray();
         Assert.Equal(4 * 6 + 2 * 12, meteors.Length);
-        Assert.DoesNotContain(meteors, m => m.transform.position.x == 11 || m.transform.position.y != 10);
+        Assert.Contains(meteors, m => m.transform.position.x == 11);
+        Assert.All(meteors, m => Assert.Equal(10, m.transform.position.y));
         Assert.All(meteors, m => Assert.Equal(m.R && m.G ? Color.yellow : m.R ? Color.red : Color.green, m.GetComponent<SpriteRenderer>().color));
         Assert.Equal(3, meteors.Select(m => (m.R, m.G)).Distinct().Count());
         var v = meteors.Select(m => m.GetComponent<Rigidbody2D>().velocity).ToArray();
