@@ -382,7 +382,7 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
 	}
 
     /// <summary>
-    /// Moves the hero sideways while it is airborne. Left moves at three quarters of Speed.
+    /// Moves the hero sideways while it is airborne. Both ways move at three quarters of Speed.
     /// </summary>
     private void AirMoving()
     {
@@ -390,12 +390,12 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
          {
             if (FacingRight)
             {
-                transform.Translate(new Vector2((float)1, (float)0) * Speed  * Time.deltaTime);
+                transform.Translate(new Vector2((float)1, (float)0) * Speed  * 3/4 * Time.deltaTime);
             }
             else if (!FacingRight)
             {
                 Flip();
-                transform.Translate(new Vector2((float)1, (float)0) * Speed * Time.deltaTime);
+                transform.Translate(new Vector2((float)1, (float)0) * Speed * 3/4 * Time.deltaTime);
             }
 
          }

@@ -70,7 +70,7 @@ public class J05_ColourStageControlsTests : GameTest
     }
 
     [Fact]
-    public void TheGroundProbes()
+    public void TheGroundProbesAndAirMovesAlikeBothWays()
     {
         ground.GetComponent<BoxCollider2D>().size = new Vector2(0.2f, 1);
         Host.Frame();
@@ -81,6 +81,12 @@ public class J05_ColourStageControlsTests : GameTest
         ground.transform.position = new Vector3(0, -3, 0);
         Host.Frame();
         Assert.False(tch.Ground);
+        hero.GetComponent<Animator>().Play("Jump");
+        Host.Swipe(mid, mid + new Vector2(50, 0), 0.5f);
+        float right = hero.transform.position.x;
+        Host.Swipe(mid, mid - new Vector2(50, 0), 0.5f);
+        Assert.InRange(right, 0.38f, 0.4f);
+        Assert.Equal(right, right - hero.transform.position.x, 4);
     }
 
     [Fact]
