@@ -71,7 +71,7 @@ public class Answer_PhaseChange_S9_4 : MonoBehaviour {
 	/// </summary>
 	void FixedUpdate () {
 		if (changing) {
-			for (int i =0; i<lenhor; i++){
+			for (int i =0; i<lenhor || i<lenver; i++){
 				ChangePhase(i);
 			}
 			changing = false;
@@ -79,24 +79,28 @@ public class Answer_PhaseChange_S9_4 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Index i reads both lists, so Vertical must be at least as long as Horizontal.
+	/// Index i flips Horizontal[i] and Vertical[i] where each list reaches that far.
 	/// </summary>
 	void ChangePhase(int i){
-		if(anshor[i].phase){
-			rndhor[i].color = Color.black;
-			anshor[i].phase = false;
-		}else{
-			rndhor[i].color = Color.red;
-			anshor[i].phase = true;
+		if(i < lenhor){
+			if(anshor[i].phase){
+				rndhor[i].color = Color.black;
+				anshor[i].phase = false;
+			}else{
+				rndhor[i].color = Color.red;
+				anshor[i].phase = true;
+			}
 		}
 		// Neighbours are flipped directly, so their own changing flag stays false and no chain
 		// reaction starts.
-		if(ansver[i].phase){
-			rndver[i].color = Color.black;
-			ansver[i].phase = false;
-		}else{
-			rndver[i].color = Color.red;
-			ansver[i].phase = true;
+		if(i < lenver){
+			if(ansver[i].phase){
+				rndver[i].color = Color.black;
+				ansver[i].phase = false;
+			}else{
+				rndver[i].color = Color.red;
+				ansver[i].phase = true;
+			}
 		}
 	}
 }

@@ -114,15 +114,15 @@ public class J13_StageNineBoardsTests : BoardTest
         p.Answers = tiles.Select(t => t.gameObject).ToArray();
         foreach (var t in tiles) (t.phase, t.Horizontal, t.Vertical) = (true, new GameObject[0], new GameObject[0]);
         (tiles[0].phase, tiles[1].phase, tiles[5].phase) = (false, false, false);
-        (tiles[0].Horizontal, tiles[0].Vertical) = (new[] { tiles[1].gameObject }, new[] { tiles[5].gameObject });
+        (tiles[0].Horizontal, tiles[0].Vertical) = (new[] { tiles[1].gameObject }, new[] { tiles[5].gameObject, tiles[10].gameObject });
         Open();
         Tap(p.gameObject);
         Assert.Equal(new[] { 1, 2, 3, 4, 8, 9, 12, 13, 16, 17, 18, 19, 22, 24 }, Enumerable.Range(0, 25).Where(i => tiles[i].phase));
         Assert.Equal(Color.black, tiles[0].GetComponent<SpriteRenderer>().color);
         foreach (var t in tiles) t.phase = true;
-        (tiles[0].phase, tiles[1].phase, tiles[5].phase) = (false, false, false);
+        (tiles[0].phase, tiles[1].phase, tiles[5].phase, tiles[10].phase) = (false, false, false, false);
         Tap(tiles[0].gameObject);
-        Assert.True(tiles[0].phase && tiles[1].phase && tiles[5].phase);
+        Assert.True(tiles[0].phase && tiles[1].phase && tiles[5].phase && tiles[10].phase);
         Assert.Equal(Color.red, tiles[5].GetComponent<SpriteRenderer>().color);
         Host.Frame();
         Cleared(p);
