@@ -99,7 +99,6 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
         {
             Ground = true;
             Jumpable = JumpCount;
-            jumpButton = false;
 
 			leftjump = false;
 			rightjump = false;
@@ -111,7 +110,6 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
 			{
 				Ground = true;
 				Jumpable = JumpCount;
-				jumpButton = false;
 				
 				leftjump = false;
 				rightjump = false;
@@ -128,13 +126,11 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
 				Ground = true;
 				if(rightjump == true)
 				{
-					jumpButton = false;
 					Jumpable = JumpCount;
 				}
 				else
 				{
 					Jumpable = JumpCount;
-					jumpButton = false;
 					leftjump = false;
 					rightjump = false;
 				}
@@ -146,13 +142,11 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
 				Ground = true;
 				if(leftjump == true)
 				{
-					jumpButton = false;
 					Jumpable = JumpCount;
 				}
 				else
 				{
 					Jumpable = JumpCount;
-					jumpButton = false;
 					leftjump = false;
 					rightjump = false;
 				}
@@ -298,8 +292,8 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
     }
 
     /// <summary>
-    /// Walking and jumping start only from the ground. jumpButton stays set until Jump or a ground
-    /// probe clears it.
+    /// Walking and jumping start only from the ground. A jump request lasts until the next physics
+    /// step: it is taken there or dropped.
     /// </summary>
     private void FixedUpdate()
     {
@@ -350,6 +344,7 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
 				Jump(0);
             }
         }
+        jumpButton = false;
     }
 
 	/// <summary>
