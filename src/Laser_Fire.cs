@@ -58,13 +58,11 @@ public class Laser_Fire : MonoBehaviour {
 			else{
 				direction = Vector2.Reflect((hit.point - startPoint).normalized, hit.normal);
 				startPoint = hit.point + hit.normal*0.01f;
-				// Clears the next three slots: with ten entries the beam must end by segment 6.
-				lines[i+1].SetPosition (0, new Vector3 (0f, 0f, 0f));
-				lines[i+1].SetPosition (1, new Vector3 (0f, 0f, 0f));
-				lines[i+2].SetPosition (0, new Vector3 (0f, 0f, 0f));
-				lines[i+2].SetPosition (1, new Vector3 (0f, 0f, 0f));
-				lines[i+3].SetPosition (0, new Vector3 (0f, 0f, 0f));
-				lines[i+3].SetPosition (1, new Vector3 (0f, 0f, 0f));
+				// Clears up to three slots after the last segment, as far as the n slots reach.
+				for (int k = i + 1; k <= i + 3 && k < n; k++) {
+					lines[k].SetPosition (0, new Vector3 (0f, 0f, 0f));
+					lines[k].SetPosition (1, new Vector3 (0f, 0f, 0f));
+				}
 
 				// Player_LaserHit counts while timer is set; daily false freezes its start time.
 				if (hit.collider && hit.collider.gameObject.tag == "Player") {

@@ -96,14 +96,17 @@ public class J15_LasersTests : GameTest
     }
 
     [Fact]
-    public void ABeamRestingOnThePlayerForThreeSecondsKills()
+    public void ABeamRestingOnThePlayerAfterSevenMirrorsKillsInThreeSeconds()
     {
-        var fire = Fire(0);
-        hero.transform.position = new Vector3(0, 5, 0);
+        var fire = Fire(0, -45);
+        Block("Mirror", new Vector3(40, 3, 0), new Vector2(80, 0.2f));
+        Block("Mirror", new Vector3(40, -3, 0), new Vector2(80, 0.2f));
+        hero.transform.position = new Vector3(40, 0, 0);
         Host.Frame();
         Tap(fire.transform.parent.gameObject);
         Host.Run(2.9f);
         Assert.Same(hero, fire.hit.collider.gameObject);
+        Assert.InRange(fire.lines[7].GetPosition(1).x, 39.5f, 40.5f);
         Assert.False(Player_GameManager.Death);
         Host.Run(0.2f);
         Assert.True(Player_GameManager.Death);
