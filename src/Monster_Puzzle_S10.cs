@@ -51,6 +51,7 @@ public class Monster_Puzzle_S10 : MonoBehaviour {
 				shake -= Time.deltaTime * 0.7f;
 			} else {
 				shake = 0.0f;
+				cam.transform.localPosition = tran;
 			}
 		}
 
@@ -64,7 +65,9 @@ public class Monster_Puzzle_S10 : MonoBehaviour {
 			// Red rises 0.2 per second, adding 1.0 over the 5 s before the monster vanishes.
 			col.r += Time.deltaTime/5;
 			countdown = Time.time - startTime;
-			tran = cam.transform.localPosition; 
+			// The rest position is read once, before the shake moves the camera.
+			if (!shaking)
+				tran = cam.transform.localPosition; 
 			shaking = true;
 		}
 		// After 5 s the monster is hidden; with doing set, the three lasers, their colliders and

@@ -92,6 +92,7 @@ public class J15_LasersTests : GameTest
         Assert.InRange(monster.GetComponent<SpriteRenderer>().color.r, 0.45f, 0.55f);
         Host.Run(2.6f);
         Assert.False(monster.GetComponent<SpriteRenderer>().enabled);
+        Assert.Equal(Vector3.zero, monster.cam.transform.localPosition);
         Assert.False(monster.up.GetComponent<Laser_Activation>().Active || monster.col1.enabled || monster.centerline.activeSelf);
     }
 
