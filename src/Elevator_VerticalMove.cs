@@ -34,6 +34,7 @@ public class Elevator_VerticalMove : MonoBehaviour
 	void Update () 
 	{
 		currentposY = transform.position.y;
+		// One move a frame: the first matching light lifts it; with none, it sinks after the last.
 		for(int i = 0; i<arrlen; i++)
 		{
 			if(lighting[i].Switch_R == R &&
@@ -44,10 +45,11 @@ public class Elevator_VerticalMove : MonoBehaviour
 				{
 					transform.Translate(Vector2.up * liftSpeed * Time.smoothDeltaTime );
 				}
+				break;
 			}
 			else
 			{
-				if(currentposY > posY)
+				if(currentposY > posY && i == arrlen - 1)
 				{
 					transform.Translate(Vector2.down * liftSpeed * Time.smoothDeltaTime );
 				}

@@ -131,7 +131,7 @@ public class J09_DoorsAndLiftsTests : GameTest
         (s15.blue, s15.liftSpeed) = (blue, 2f);
         var (up15, _) = Halves(s15);
         var lift = Obj("Lift").AddComponent<Elevator_VerticalMove>();
-        (lift.R, lift.NormalLight, lift.liftSpeed, lift.difference) = (true, new[] { light.gameObject }, 2f, 3f);
+        (lift.R, lift.NormalLight, lift.liftSpeed, lift.difference) = (true, new[] { Light("Other", false).gameObject, light.gameObject }, 2f, 3f);
         Press(light, "R");
         Host.Run(2f);
         Assert.InRange(up.transform.position.y, 1f, 1.05f);
