@@ -48,7 +48,7 @@ public class Object_activation : MonoBehaviour
 
         if (ifMove == true)
         {
-            // Every branch ends in a break, so only the first light in the array decides.
+            // The first light in range with the right colours shows the object; with none, it hides.
             for (int i = 0; i < arrlen; i ++)
             {
                 if (DistanceCheck(lighting[i], i))
@@ -59,10 +59,10 @@ public class Object_activation : MonoBehaviour
                         // either.
                         GetComponent<SpriteRenderer>().enabled = true; GetComponent<Collider2D>().enabled = true; break;
                     }
-                    else { GetComponent<SpriteRenderer>().enabled = false; GetComponent<Collider2D>().enabled = false; break; }
+                    else { GetComponent<SpriteRenderer>().enabled = false; GetComponent<Collider2D>().enabled = false; }
                 }
 
-                else { GetComponent<SpriteRenderer>().enabled = false; GetComponent<Collider2D>().enabled = false; break; }
+                else { GetComponent<SpriteRenderer>().enabled = false; GetComponent<Collider2D>().enabled = false; }
                 
             }
         }
@@ -74,7 +74,7 @@ public class Object_activation : MonoBehaviour
                 if (lighting[i].Switch_R == R && lighting[i].Switch_G == G && lighting[i].Switch_B == B) {
                     GetComponent<SpriteRenderer>().enabled = true; GetComponent<Collider2D>().enabled = true; break;
                 }
-                else { GetComponent<SpriteRenderer>().enabled = false; GetComponent<Collider2D>().enabled = false; break; }
+                else { GetComponent<SpriteRenderer>().enabled = false; GetComponent<Collider2D>().enabled = false; }
             }
         }
 

@@ -104,7 +104,8 @@ public class J11_ColourLitObjectsTests : GameTest
         var solid = Shape<Object_activation>(2, true);
         var outside = Shape<Object_activation>(4, true);
         var anywhere = Shape<Object_activation>(4, false);
-        foreach (var o in new[] { solid, outside, anywhere }) o.NormalLight = new[] { light.gameObject };
+        var other = Light("Other", false).gameObject;
+        foreach (var o in new[] { solid, outside, anywhere }) o.NormalLight = new[] { other, light.gameObject };
         var stair = Obj("Stair").AddComponent<Stair_RemoveTogether>();
         stair.gameObject.AddComponent<SpriteRenderer>();
         stair.mom = solid.gameObject;
