@@ -106,19 +106,19 @@ public class MainUI_TouchMove : MonoBehaviour {
 					//If you touch, the object will raycast on player's point of view to gather object's name first, to direct into the correct stage later on...
 					//Startup and necessary variables...
 					initialTouch = new Touch(); //To make sure it clears...
-					// The tap position comes from touch 0, which need not be the touch that just
-					// ended.
-					ini = Input.GetTouch(0).position;
+					// The tap position is that of the touch that just ended.
+					ini = touch.position;
 					test = Camera.main.ScreenToWorldPoint(ini);
 					RaycastHit2D hit = Physics2D.Raycast(test, test);
 					
 					//Changing the color of the stage blocks only on Load Scene tagged objects only...and after that load the leveel depending on respective stage block's identification name
 					if (-(gameObject.transform.position.x/7f) <= Cancel_ActScnButton_SMain.act && hit.collider && hit.collider.gameObject.tag == "Load Scene") {
 						hit.collider.gameObject.GetComponent<Renderer>().material.color = rend;//And didn't let unaccessible stages come in.
-						// Starts the fade to black. The scene loads 2 seconds later, using
-						// caseNumber as it is at that moment.
+						// Starts the fade to black and stops touches, so the panel stays and the
+						// scene that loads 2 seconds later, from caseNumber, is the tapped one.
 						menu.go = true;//Makes the first scene fade-out when all loadings' ready and clicked at right stage...
 						Invoke ("ChangeColor", 2f);
+						touchable = false;
 					}
 				}
 			}

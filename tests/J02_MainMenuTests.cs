@@ -52,10 +52,12 @@ public class J02_MainMenuTests : GameTest
     public void EachStageLoadsItsScene()
     {
         Cancel_ActScnButton_SMain.act = 7;
-        Host.Run(4f);
         string[] scenes = { "#1.0", "#4.0", "#8", "#10", "#12", "#13", "#15.0", "#16" };
         for (int i = 0; i < 8; i++)
         {
+            Host.Reset();
+            var menu = MainMenu.Build();
+            Host.Run(4f);
             menu.panel.transform.position = menu.panel.nextPos = new Vector3(-7 * i, 0, 0);
             Host.Frame();
             menu.Play("tap");
