@@ -40,10 +40,8 @@ public class AntiGravityZone_S12 : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		Quaternion fuck = this.Cam.rotation;
-		Vector3 fuck1 = fuck.eulerAngles;
-		if (fuck1.z < degree) {
-			Cam.Rotate( new Vector3(0f, 0f, 1f) * speed * Time.deltaTime);
+		if (Cam.rotation.eulerAngles.z < degree) {
+			Cam.Rotate(Vector3.forward * speed * Time.deltaTime);
 		}
 		// Past 358 degrees the camera turns 2 more to pass 0, and the target resets.
 		if(Cam.rotation.eulerAngles.z > 358.0f) {

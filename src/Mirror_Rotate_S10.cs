@@ -22,11 +22,9 @@ public class Mirror_Rotate_S10 : MonoBehaviour {
 	}
 
 	void Update() {
-		Quaternion fuck = this.transform.rotation;
-		Vector3 fuck1 = fuck.eulerAngles;
 		// Near 360 the angle wraps: the target resets to 0 and a 2-degree turn carries z past 0,
 		// e.g. 359 becomes 1.
-		if (fuck1.z > 358) {
+		if (transform.rotation.eulerAngles.z > 358) {
 			degree = 0;
 			this.transform.Rotate (Vector3.forward, 2.0f);
 		}
