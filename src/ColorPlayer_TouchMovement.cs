@@ -305,12 +305,12 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
 
                 if (FacingRight)
                 {
-                    transform.Translate(new Vector2((float)1, (float)0) * Speed * Time.deltaTime);
+                    transform.Translate(Vector2.right * Speed * Time.deltaTime);
                 }
                 else if (!FacingRight )
                 {
                     Flip();
-                    transform.Translate(new Vector2((float)1, (float)0) * Speed * Time.deltaTime);
+                    transform.Translate(Vector2.right * Speed * Time.deltaTime);
                 }
 
                 // A right jump is refused while rightjump is still set from an earlier one.
@@ -327,11 +327,11 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
                 if (FacingRight)
                 {
                     Flip();
-                    transform.Translate(new Vector2((float)-1, (float)0) * Speed * Time.deltaTime);
+                    transform.Translate(Vector2.left * Speed * Time.deltaTime);
                 }
                 else if (!FacingRight)
                 {
-                    transform.Translate(new Vector2((float)-1, (float)0) * Speed * Time.deltaTime);
+                    transform.Translate(Vector2.left * Speed * Time.deltaTime);
                 }
 
                 if (jumpButton == true && !leftjump && Jumpable > 0)
@@ -361,15 +361,15 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
 		switch(code)
 		{
 		case 0:
-			body.AddForce(new Vector2((float)0, (float)1 * Jumping), ForceMode2D.Impulse);			
+			body.AddForce(new Vector2(0, Jumping), ForceMode2D.Impulse);			
 			break;
 		case 1:
-			body.AddForce(new Vector2((float)1 * Speed, (float)1 * Jumping), ForceMode2D.Impulse);
+			body.AddForce(new Vector2(Speed, Jumping), ForceMode2D.Impulse);
 			Debug.Log("4");
 			rightjump = true;
 			break;
 		case -1:
-			body.AddForce(new Vector2((float)-1 * Speed, (float)1 * Jumping), ForceMode2D.Impulse);
+			body.AddForce(new Vector2(-Speed, Jumping), ForceMode2D.Impulse);
 			Debug.Log("5");
 			leftjump = true;
 			break;
@@ -385,12 +385,12 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
          {
             if (FacingRight)
             {
-                transform.Translate(new Vector2((float)1, (float)0) * Speed  * 3/4 * Time.deltaTime);
+                transform.Translate(Vector2.right * Speed  * 3/4 * Time.deltaTime);
             }
             else if (!FacingRight)
             {
                 Flip();
-                transform.Translate(new Vector2((float)1, (float)0) * Speed * 3/4 * Time.deltaTime);
+                transform.Translate(Vector2.right * Speed * 3/4 * Time.deltaTime);
             }
 
          }
@@ -399,11 +399,11 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
             if (FacingRight)
             {
                 Flip();
-                transform.Translate(new Vector2((float)-1, (float)0) * Speed  * 3/4 * Time.deltaTime);
+                transform.Translate(Vector2.left * Speed  * 3/4 * Time.deltaTime);
             }
             else if (!FacingRight)
             {
-                transform.Translate(new Vector2((float)-1, (float)0) * Speed  * 3/4 *Time.deltaTime);
+                transform.Translate(Vector2.left * Speed  * 3/4 *Time.deltaTime);
             }
          }
     }

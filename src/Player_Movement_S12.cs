@@ -10,7 +10,7 @@ public class Player_Movement_S12 : MonoBehaviour {
 	private bool FacingRight = true;
 
 	void Start () {
-		body = (Rigidbody2D)this.gameObject.GetComponent<Rigidbody2D> ();
+		body = this.gameObject.GetComponent<Rigidbody2D> ();
 	}
 
 	/// <summary>
@@ -19,14 +19,14 @@ public class Player_Movement_S12 : MonoBehaviour {
 	void FixedUpdate () {
 		if (GetBooster) {
 			if (Input.GetKey ("right")) {
-				transform.Translate (new Vector2(1, 0) * Speed * Time.deltaTime);
+				transform.Translate (Vector2.right * Speed * Time.deltaTime);
 				if (!FacingRight) {
 					Flip ();
 				}
 			}
 
 			if (Input.GetKey ("left")) {
-				transform.Translate (new Vector2(-1, 0) * Speed * Time.deltaTime);
+				transform.Translate (Vector2.left * Speed * Time.deltaTime);
 				if (FacingRight) {
 					Flip ();
 				}
@@ -36,9 +36,9 @@ public class Player_Movement_S12 : MonoBehaviour {
 			if (Input.GetKey ("up")) {
 				
 				if (!AntiGravity) {
-					body.AddForce (new Vector2 (0, 1) * (Upboost + 9.81f), ForceMode2D.Force);
+					body.AddForce (Vector2.up * (Upboost + 9.81f), ForceMode2D.Force);
 				} else {
-					body.AddForce (new Vector2 (0, -1) * (Upboost + 9.81f), ForceMode2D.Force);
+					body.AddForce (Vector2.down * (Upboost + 9.81f), ForceMode2D.Force);
 				}
 			}
 		}

@@ -164,18 +164,18 @@ public class Player_ShieldMode : MonoBehaviour {
 		if (GetBooster) {//test
 			if (swipeRight == true) {
 				if (FacingRight == true)
-					transform.Translate (new Vector2 (1, 0) * Speed * Time.deltaTime);
+					transform.Translate (Vector2.right * Speed * Time.deltaTime);
 				else if (FacingRight == false) {
 					Flip ();
-					transform.Translate (new Vector2 (1, 0) * Speed * Time.deltaTime);
+					transform.Translate (Vector2.right * Speed * Time.deltaTime);
 				}
 			} else if (swipeLeft == true) {
 				if (FacingRight == true) {
 					Flip ();
-					transform.Translate (new Vector2 (-1, 0) * Speed * Time.deltaTime);
+					transform.Translate (Vector2.left * Speed * Time.deltaTime);
 				}
 				else if (FacingRight == false)
-					transform.Translate (new Vector2 (-1, 0) * Speed * Time.deltaTime);
+					transform.Translate (Vector2.left * Speed * Time.deltaTime);
 			}
 		}
 	}
@@ -193,7 +193,7 @@ public class Player_ShieldMode : MonoBehaviour {
 	void BoostUp()//부스터
 	{
 		// The 9.81 is added to Upboost, so even with Upboost at zero a held boost pushes up.
-		body.AddForce (new Vector2(0, 1) * (Upboost+9.81f), ForceMode2D.Force);
+		body.AddForce (Vector2.up * (Upboost+9.81f), ForceMode2D.Force);
 	}
 	void Rbuttoning()//빨간 버튼
 	{

@@ -290,12 +290,12 @@ public class Player_TouchMovement : MonoBehaviour
 
                 if (FacingRight)
                 {
-                    transform.Translate(new Vector2((float)1, (float)0) * Speed * Time.deltaTime);
+                    transform.Translate(Vector2.right * Speed * Time.deltaTime);
                 }
                 else if (!FacingRight )
                 {
                     Flip();
-                    transform.Translate(new Vector2((float)1, (float)0) * Speed * Time.deltaTime);
+                    transform.Translate(Vector2.right * Speed * Time.deltaTime);
                 }
 
                 // There is no direction lock: a jump either way needs only Jumpable > 0.
@@ -313,11 +313,11 @@ public class Player_TouchMovement : MonoBehaviour
                 {
 					
                     Flip();
-                    transform.Translate(new Vector2((float)-1, (float)0) * Speed  * Time.deltaTime);
+                    transform.Translate(Vector2.left * Speed  * Time.deltaTime);
                 }
                 else if (!FacingRight)
                 {
-                    transform.Translate(new Vector2((float)-1, (float)0) * Speed  *Time.deltaTime);
+                    transform.Translate(Vector2.left * Speed  *Time.deltaTime);
                 }
 
                 if (jumpButton == true && Jumpable > 0)
@@ -346,15 +346,15 @@ public class Player_TouchMovement : MonoBehaviour
 		switch(code)
 		{
 		case 0:
-			body.AddForce(new Vector2((float)0, (float)1 * Jumping), ForceMode2D.Impulse);			
+			body.AddForce(new Vector2(0, Jumping), ForceMode2D.Impulse);			
 			break;
 		case 1:
-			body.AddForce(new Vector2((float)1 * Speed, (float)1 * Jumping), ForceMode2D.Impulse);
+			body.AddForce(new Vector2(Speed, Jumping), ForceMode2D.Impulse);
 			Debug.Log("4");
 			
 			break;
 		case -1:
-			body.AddForce(new Vector2((float)-1 * Speed, (float)1 * Jumping), ForceMode2D.Impulse);
+			body.AddForce(new Vector2(-Speed, Jumping), ForceMode2D.Impulse);
 			Debug.Log("5");
 			
 			break;
@@ -367,12 +367,12 @@ public class Player_TouchMovement : MonoBehaviour
          {
             if (FacingRight)
             {
-                transform.Translate(new Vector2((float)1, (float)0) * Speed  * 3/4 * Time.deltaTime);
+                transform.Translate(Vector2.right * Speed  * 3/4 * Time.deltaTime);
             }
             else if (!FacingRight)
             {
                 Flip();
-                transform.Translate(new Vector2((float)1, (float)0) * Speed * 3 / 4 * Time.deltaTime);
+                transform.Translate(Vector2.right * Speed * 3 / 4 * Time.deltaTime);
             }
 
          }
@@ -381,11 +381,11 @@ public class Player_TouchMovement : MonoBehaviour
             if (FacingRight)
             {
                 Flip();
-                transform.Translate(new Vector2((float)-1, (float)0) * Speed  * 3/4 * Time.deltaTime);
+                transform.Translate(Vector2.left * Speed  * 3/4 * Time.deltaTime);
             }
             else if (!FacingRight)
             {
-                transform.Translate(new Vector2((float)-1, (float)0) * Speed  * 3/4 *Time.deltaTime);
+                transform.Translate(Vector2.left * Speed  * 3/4 *Time.deltaTime);
             }
          }
     }
@@ -399,12 +399,12 @@ public class Player_TouchMovement : MonoBehaviour
         {
             if (FacingRight)
             {
-                transform.Translate(new Vector2((float)1, (float)0) * Speed * 1 / 8 * Time.deltaTime);
+                transform.Translate(Vector2.right * Speed * 1 / 8 * Time.deltaTime);
             }
             else if (!FacingRight)
             {
                 Flip();
-                transform.Translate(new Vector2((float)1, (float)0) * Speed * 1 / 8 * Time.deltaTime);
+                transform.Translate(Vector2.right * Speed * 1 / 8 * Time.deltaTime);
             }
 
         }
@@ -413,11 +413,11 @@ public class Player_TouchMovement : MonoBehaviour
             if (FacingRight)
             {
                 Flip();
-                transform.Translate(new Vector2((float)-1, (float)0) * Speed * 1 / 8 * Time.deltaTime);
+                transform.Translate(Vector2.left * Speed * 1 / 8 * Time.deltaTime);
             }
             else if (!FacingRight)
             {
-                transform.Translate(new Vector2((float)-1, (float)0) * Speed * 1 / 8 * Time.deltaTime);
+                transform.Translate(Vector2.left * Speed * 1 / 8 * Time.deltaTime);
             }
         }
     }
