@@ -251,9 +251,8 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
                 }
                 else
                 {
-                    Touch touch2 = Input.GetTouch(0);
                     // Lifting the finger after a swipe stops the run.
-                    if (touch2.phase == TouchPhase.Ended && hasSwiped)
+                    if (touch.phase == TouchPhase.Ended && hasSwiped)
                     {
                         anim.SetBool("Run", false);
 
@@ -265,10 +264,9 @@ public class ColorPlayer_TouchMovement : MonoBehaviour
                     {
                         if (Input.touchCount == 1)
                         {
-                            Touch touch3 = Input.GetTouch(0);
                             // A single touch lifted without a swipe is a tap, and it requests a
                             // jump.
-                            if (touch3.phase == TouchPhase.Ended && hasSwiped == false)
+                            if (touch.phase == TouchPhase.Ended && hasSwiped == false)
                             {
                                 jumpButton = true;
                                 return;

@@ -246,8 +246,7 @@ public class Player_TouchMovement : MonoBehaviour
         }
         else
         {
-            Touch touch2 = Input.GetTouch(0);
-            if (touch2.phase == TouchPhase.Ended && hasSwiped)
+            if (touch.phase == TouchPhase.Ended && hasSwiped)
             {
                 anim.SetBool("Run", false);
 
@@ -259,8 +258,7 @@ public class Player_TouchMovement : MonoBehaviour
             {
                 if (Input.touchCount == 1)
                 {
-                    Touch touch3 = Input.GetTouch(0);
-                    if (touch3.phase == TouchPhase.Ended && hasSwiped == false)
+                    if (touch.phase == TouchPhase.Ended && hasSwiped == false)
                     {
                         jumpButton = true;
                         return;
