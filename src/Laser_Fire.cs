@@ -30,8 +30,8 @@ public class Laser_Fire : MonoBehaviour {
 		}
 		else
 			for (int n=0; n<10; n++) {
-				lines [n].SetPosition (0, new Vector3 (0f, 0f, 0f));
-				lines [n].SetPosition (1, new Vector3 (0f, 0f, 0f));
+				lines [n].SetPosition (0, Vector3.zero);
+				lines [n].SetPosition (1, Vector3.zero);
 			}
 	}
 
@@ -60,8 +60,8 @@ public class Laser_Fire : MonoBehaviour {
 				startPoint = hit.point + hit.normal*0.01f;
 				// Clears up to three slots after the last segment, as far as the n slots reach.
 				for (int k = i + 1; k <= i + 3 && k < n; k++) {
-					lines[k].SetPosition (0, new Vector3 (0f, 0f, 0f));
-					lines[k].SetPosition (1, new Vector3 (0f, 0f, 0f));
+					lines[k].SetPosition (0, Vector3.zero);
+					lines[k].SetPosition (1, Vector3.zero);
 				}
 
 				// Player_LaserHit counts while timer is set; daily false freezes its start time.
