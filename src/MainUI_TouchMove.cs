@@ -21,15 +21,15 @@ public class MainUI_TouchMove : MonoBehaviour {
 	public GameObject[] scenes;//Stage-selection blocks, one for each stage.
 	public MenuCamera_FadeIn menu;//To black out to the next stage signal.
 
-	Color rend;
+	Color chosenColor;
 
 	bool touchable;//To run this function only after the first scene's fade-In function's done...
 	//... following two methods literally put them into effect...
 	void Start () {
 		touchable = false;
-		nextPos = new Vector3 (0f, 0f, 0f);//Should first be the same.
+		nextPos = Vector3.zero;//Should first be the same.
 		caseNumber = 0;
-		rend = new Color (200f, 200f, 200f);//To make the scene's condition bright
+		chosenColor = new Color (200f, 200f, 200f);//To make the scene's condition bright
 		// Swipes and taps are ignored for the first 4 seconds after the scene starts.
 		Invoke ("Able", 4f);//Makes sure that you can get into the correct stage and prevents start up errors on background loading and also with touch held...
 	}
@@ -41,10 +41,9 @@ public class MainUI_TouchMove : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		for (int i = 0; i < 8; i++) {//Check how many stages are there in all areas to compare with the caseNumer value
-			Vector3 tmp = scenes[i].gameObject.transform.position;//Saving the stage-selection button's position
 			// The exact comparison relies on MoveLeft and MoveRight snapping the panel to nextPos,
 			// a multiple of 7, when they stop.
-			if (tmp.x == 0) {
+			if (scenes[i].gameObject.transform.position.x == 0) {
 				scenes[i].gameObject.tag = "Load Scene";//Only the block in the middle gets the tag called "Load Scene" and can be loaded.
 			} else {//scenes' location x values are spread 7 at maximum each from 0 to 49, why 7? because background size are spread out in that way.
 				scenes[i].gameObject.tag = "Scene";
@@ -113,11 +112,11 @@ public class MainUI_TouchMove : MonoBehaviour {
 					
 					//Changing the color of the stage blocks only on Load Scene tagged objects only...and after that load the leveel depending on respective stage block's identification name
 					if (-(gameObject.transform.position.x/7f) <= Cancel_ActScnButton_SMain.act && hit.collider && hit.collider.gameObject.tag == "Load Scene") {
-						hit.collider.gameObject.GetComponent<Renderer>().material.color = rend;//And didn't let unaccessible stages come in.
+						hit.collider.gameObject.GetComponent<Renderer>().material.color = chosenColor;//And didn't let unaccessible stages come in.
 						// Starts the fade to black and stops touches, so the panel stays and the
 						// scene that loads 2 seconds later, from caseNumber, is the tapped one.
 						menu.go = true;//Makes the first scene fade-out when all loadings' ready and clicked at right stage...
-						Invoke ("ChangeColor", 2f);
+						Invoke ("LoadChosenStage", 2f);
 						touchable = false;
 					}
 				}
@@ -155,7 +154,7 @@ public class MainUI_TouchMove : MonoBehaviour {
 		}
 	}
 
-	void ChangeColor () {
+	void LoadChosenStage () {
 		SceneLoad (caseNumber);
 	}
 
@@ -163,8 +162,7 @@ public class MainUI_TouchMove : MonoBehaviour {
 	/// Maps caseNumber 0 to 7 to scene names. Any other value loads nothing.
 	/// </summary>
 	void SceneLoad (int code) {//When the player gets in or clickes into the specific stage we need loaders or specific following scene codes, therefore we have them here in pairs of integer to specific scene name.
-		int chk = code;
-		switch (chk) {
+		switch (code) {
 			case 0:
 				Application.LoadLevel ("#1.0");
 			break;
