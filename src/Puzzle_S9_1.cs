@@ -58,7 +58,7 @@ public class Puzzle_S9_1 : MonoBehaviour {
 			if (ans [i].phase) {
 				// The first answer tile is the highest bit: with 3 tiles, red-black-red gives 4+1
 				// = 5.
-				c += twosquare (anslen - i - 1);
+				c += powerOfTwo (anslen - i - 1);
 			}
 		}
 
@@ -86,7 +86,7 @@ public class Puzzle_S9_1 : MonoBehaviour {
 	/// <summary>
 	/// Returns 2 to the power n; n of 0 or less gives 1.
 	/// </summary>
-	int twosquare(int n) {
+	int powerOfTwo(int n) {
 		int ts = 1;
 		for (int j = 0; j<n; j++) {
 			ts = ts * 2;
