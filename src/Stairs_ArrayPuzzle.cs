@@ -27,21 +27,21 @@ public class Stairs_ArrayPuzzle : MonoBehaviour {
 	    // Only the parity of active lights matters. An odd count lowers the stairs; an even count,
 	    // zero included, returns them.
 	    int number = 0;
-        int[] time = new int[lit.Length];
+        int[] Actnum = new int[lit.Length];
         for (int i = 0; i < lit.Length; i++)
         {
             if (lit[i].Active == true)
             {
-                time[i] = 1;
+                Actnum[i] = 1;
             }
             else
             {
-                time[i] = 0;
+                Actnum[i] = 0;
             }
         }
-        for(int i = 0; i < time.Length; i++)
+        for(int i = 0; i < Actnum.Length; i++)
         {
-            number += time[i];
+            number += Actnum[i];
         }
         if(number % 2 == 0)
         {
