@@ -13,7 +13,7 @@ public class Stair_RemoveTogether : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		spme = gameObject.GetComponent<SpriteRenderer> ();
-		spr = mom.GetComponent<SpriteRenderer> ();;
+		spr = mom.GetComponent<SpriteRenderer> ();
 	}
 	
 	// Update is called once per frame
