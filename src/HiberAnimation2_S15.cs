@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Timed cutscene chain: each Action schedules the next, so the order and delays form the timeline.
-/// From start, Action10 runs at 12.6 s and the scene loads at 15.6 s.
+/// From start, Action10 runs at 14.6 s and the scene loads at 17.6 s.
 /// </summary>
 public class HiberAnimation2_S15 : MonoBehaviour {
 

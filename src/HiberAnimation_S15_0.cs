@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Timed cutscene: Action1 at 4 s, Action6 at 15 s, then three timers run off Action6. The scene
-/// loads 6 s after Action7, at 21.7 s.
+/// Timed cutscene: Action1 at 4 s, Action6 at 16 s, then three timers run off Action6. The scene
+/// loads 6 s after Action7, at 22.7 s.
 /// </summary>
 public class HiberAnimation_S15_0 : MonoBehaviour {
 
